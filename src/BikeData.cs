@@ -300,6 +300,7 @@ public class BikeData {
 	    arr.Add(DaredevilBike);
 		arr.Add(NinjaBike);
 		arr.Add(RobotBike);
+		arr.Add(SamBike);
 
 		return arr.ToArray();		
 	}
