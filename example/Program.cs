@@ -50,8 +50,10 @@ public static class Program
 		Frame(controller, "paused", animation);
 		GameData.GameState = GameState.Playing;
 		Frame(controller, "resumed", animation);
+		animation.states[1].speed = 0f;
 		GameData.UpdateTimeMultiplier = 0.5f;
-		Frame(controller, "slow motion 0.5", animation);
+		Frame(controller, "clip 2 stopped, slow motion 0.5", animation);
+		animation.states[1].speed = 1f;
 		GameData.UpdateTimeMultiplier = 1f;
 		Frame(controller, "normal speed", animation);
 		GameData.TutorialSpeed = 0.5f;
