@@ -132,7 +132,6 @@ public static class Program
 		System.Console.WriteLine("== Coin ring");
 		GameCoinManager manager = GameCoinManager.GetInstance();
 		stCell cell = new stCell();
-		GameData.PlayerCurrentCell = cell;
 		GamePlayer.GamePlayerPlayerState = PlayerState.Flying;
 		CoinCircleGenerator ring = new CoinCircleGenerator();
 		ring.OnStart(cell, manager, 8, new Vector3(1, 2, 3));

@@ -15,6 +15,7 @@ public class CoinCircleGenerator
     private bool collected = false;
 	public bool active = false;
     private GameCoinManager m_CoinManager = null;
+    private stCell m_Cell = null;
     private float collectTime = 0f;
     private int coinsInCircle = 30;
     private float ringSpeed = 5f;
@@ -28,6 +29,7 @@ public class CoinCircleGenerator
     public void OnStart(stCell cell, GameCoinManager m_CoinManager, int amount, Vector3 startPos)
     {
         coinsInCircle = amount;
+        m_Cell = cell;
         coinHolder = new GameObject();
         coinHolderTran = coinHolder.transform;
         coinHolderTran.position = startPos;
@@ -74,7 +76,7 @@ public class CoinCircleGenerator
     }
 
     /// <summary>
-    /// Pays only coins still active and removes each from the player's current cell. The sound
+    /// Pays only coins still active and removes each from the cell it was spawned into. The sound
     /// plays once, for the last index, and only if that coin was still active.
     /// </summary>
     private void CollectAllCoins()
@@ -93,7 +95,7 @@ public class CoinCircleGenerator
                 GameData.CoinHUDString = GameData.CoinsCollectedOnRun.ToString();
                 GameData.AddScoreToRun(10 * GameData.ScoreMultiplier);
 
-                GameData.PlayerCurrentCell.m_Coins.Remove(coins[i]);
+                m_Cell.m_Coins.Remove(coins[i]);
                 m_CoinManager.DestroyCoin(coins[i], CoinDestroyReason.PLAYER_PICKUP);
                 if (i == coins.Length - 1)
                 {

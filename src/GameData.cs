@@ -16,7 +16,6 @@ public class GameData
 	public static float UpdateTimeMultiplier = 1f;
 	public static float TutorialSpeed = 1f;
 	
-	public static stCell PlayerCurrentCell;
 	public static float PlayerRunSpeed;
 	
 	public static int CoinsCollectedOnRun;

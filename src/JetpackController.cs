@@ -79,11 +79,13 @@ public class JetpackController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Clears the shared material's texture and drops the jetpack reference.
+	/// Hides the jetpack, clears the shared material's texture and destroys the loaded jetpack.
 	/// </summary>
 	public void Cleanup()
 	{
+		HideJetpack();
 		JetpackMat.mainTexture = null;
+		Object.Destroy(Jetpack);
 		Jetpack = null;
 	}
 	

@@ -10,7 +10,6 @@ public class CoinTests
 	{
 		Scene.Load();
 		manager = GameCoinManager.GetInstance();
-		GameData.PlayerCurrentCell = cell;
 		GameData.PlayerRunSpeed = 0.6f;
 		Time.deltaTime = 0.1f;
 	}
