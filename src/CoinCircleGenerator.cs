@@ -26,7 +26,7 @@ public class CoinCircleGenerator
     /// All coins spawn at the centre. moveTarget set to radius makes them spread outward. With 30
     /// coins they end up 12 degrees apart.
     /// </summary>
-    public void OnStart(stCell cell, GameCoinManager m_CoinManager, int amount, Vector3 startPos)
+    public void OnStart(stCell cell, GameCoinManager coinManager, int amount, Vector3 startPos)
     {
         coinsInCircle = amount;
         m_Cell = cell;
@@ -36,7 +36,7 @@ public class CoinCircleGenerator
         coins = new Coin[coinsInCircle];
         for (int i = 0; i < coins.Length; ++i)
         {
-            coins[i] = m_CoinManager.SpawnCoin(new Vector3(0, 0, 0) + startPos);
+            coins[i] = coinManager.SpawnCoin(startPos);
             cell.m_Coins.Add(coins[i]);
             coins[i].transform.parent = coinHolderTran;
         } 
@@ -63,14 +63,14 @@ public class CoinCircleGenerator
     /// Starts the pull-in toward the centre at the faster speed. Payout waits for OnUpdate, and
     /// repeat calls are ignored.
     /// </summary>
-    public void CollectAllCoins(GameCoinManager CoinManager)
+    public void CollectAllCoins(GameCoinManager coinManager)
     {
         if (!collected)
         {
             moveTarget = 0f;
             collected = true;
 
-            m_CoinManager = CoinManager;
+            m_CoinManager = coinManager;
             ringSpeed = 5f;
         }
     }

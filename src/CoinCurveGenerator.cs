@@ -14,7 +14,7 @@ public class CoinCurveGenerator : MonoBehaviour
     /// Lays coins along a cubic Bezier arc. Ramp and spring jumps stretch the length, raise the
     /// arc, and trim the start and end of the curve.
     /// </summary>
-    public static void GenerateCurve(Vector3 Position, float length, stCell cell, GameCoinManager m_CoinManager, int minCoins, int maxCoins, JumpType jumpType, bool fromCenter, float boostMult)
+    public static void GenerateCurve(Vector3 Position, float length, stCell cell, GameCoinManager coinManager, int minCoins, int maxCoins, JumpType jumpType, bool fromCenter, float boostMult)
     {
         int amountToSpawn = minCoins;
         float jumpMod = 1.25f;
@@ -49,7 +49,7 @@ public class CoinCurveGenerator : MonoBehaviour
         // Calculates the number to spawn based on run speed
         amountToSpawn += (int)((maxCoins - minCoins) * (2.5f * ((GameData.PlayerRunSpeed / boostMult) - 0.4f) + 0.1f));
         
-        Vector3[] newArray = new Vector3[amountToSpawn];
+        Vector3[] coinPositions = new Vector3[amountToSpawn];
         Vector3[] ControlPoints = new Vector3[4];
         ControlPoints[0] = Position;     
         ControlPoints[3] = Position + new Vector3(0f, 0f, length);
@@ -58,12 +58,11 @@ public class CoinCurveGenerator : MonoBehaviour
         ControlPoints[1] = Vector3.Lerp(ControlPoints[0], ControlPoints[3], 0.33f) + new Vector3(0f, jumpMod, 0);
         ControlPoints[2] = Vector3.Lerp(ControlPoints[0], ControlPoints[3], 0.66f) + new Vector3(0f, jumpMod, 0);
         // Example for a ramp with 11 coins: (1 - 0.2) / 10 = 0.08, so t runs from 0.1 to 0.9.
-        float interperVal = (1 - (curveStartOffset + curveEndOffset)) / (amountToSpawn - 1);
+        float interpolationStep = (1 - (curveStartOffset + curveEndOffset)) / (amountToSpawn - 1);
         for (int i = 0; i < amountToSpawn; ++i)
         {
-            Vector3 thisVec = AVUtility.Bezier(ControlPoints, (i * interperVal) + curveStartOffset);
-            newArray[i] = thisVec;
-            cell.m_Coins.Add(m_CoinManager.SpawnCoin(newArray[i]));
+            coinPositions[i] = AVUtility.Bezier(ControlPoints, (i * interpolationStep) + curveStartOffset);
+            cell.m_Coins.Add(coinManager.SpawnCoin(coinPositions[i]));
             cell.m_Coins[cell.m_Coins.Count - 1].FromCurve = true;
         }      
     }
