@@ -19,12 +19,11 @@ public class JetpackController : MonoBehaviour
 	public void Setup(Transform bmxBoy, Texture tex)
     {
 		JetpackMat.mainTexture = tex;
-		GameObject newJetPack = (GameObject)Object.Instantiate(Resources.Load("Powerups/Jetpack", typeof(GameObject)) as GameObject);
+		Jetpack = (GameObject)Object.Instantiate(Resources.Load("Powerups/Jetpack", typeof(GameObject)) as GameObject);
 
-        if (newJetPack == null)
+        if (Jetpack == null)
             Debug.LogError(" Issue loading GameObject from path: Powerups/Jetpack");
 
-        Jetpack = newJetPack;
         if (Jetpack != null)
         {
             JetpackParticles jParticles = Jetpack.GetComponent<JetpackParticles>();
